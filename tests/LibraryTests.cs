@@ -58,6 +58,7 @@ namespace LANBERO.Domain.Service.Tests
 			var item = Assert.IsType<DetailedItem>(Assert.Single(order.Items));
 			Assert.Equal(("bolt", 7), (item.Name, item.Size));
 			Assert.Null(controller.GetModel<Order>(null, converters));
+			Assert.Null(Assert.Single(controller.GetModel<Order>(new { Items = new Item?[] { null } }, converters).Items));
 		}
 
 		[Fact]

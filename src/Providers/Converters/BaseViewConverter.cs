@@ -28,6 +28,9 @@ namespace LANBERO.Domain.Service.Providers.Converters
 			if (!CanConvert(objectType))
 				throw new ArgumentException($"Invalid type {objectType}");
 
+			if (reader.TokenType == JsonToken.Null)
+				return null;
+
 			// The whole object is loaded first so it can be replayed into the created instance.
 			var jsonObject = JObject.Load(reader);
 			var target = (TTarget)Activator.CreateInstance(typeof(TTarget))!;
