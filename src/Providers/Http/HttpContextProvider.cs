@@ -36,8 +36,8 @@ namespace LANBERO.Domain.Service.Providers.Http
 		/// </summary>
 		public static Guid GetId()
 		{
-			var orgId = Current.User.Identity?.GetValue(System.Security.Claims.ClaimTypes.NameIdentifier);
-			Guid.TryParse(orgId, out var id);
+			var userId = Current.User.Identity?.GetValue(System.Security.Claims.ClaimTypes.NameIdentifier);
+			Guid.TryParse(userId, out var id);
 
 			return id;
 		}
