@@ -20,6 +20,7 @@ namespace LANBERO.Domain.Service.Extensions
             if (string.IsNullOrWhiteSpace(jsonString))
                 return null;
 
-            return JsonConvert.DeserializeObject<T>(jsonString, converters);        }
+            return JsonConvert.DeserializeObject<T>(jsonString, converters);
+        }
     }
 }
