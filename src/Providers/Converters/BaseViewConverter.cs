@@ -40,7 +40,7 @@ namespace LANBERO.Domain.Service.Providers.Converters
 		}
 
 		/// <summary>
-		/// Write-only in reverse: serialization falls back to the default path, so WriteJson is
+		/// Read-only: serialization falls back to the default path, so WriteJson is
 		/// never reached.
 		/// </summary>
 		public override bool CanWrite => false;
